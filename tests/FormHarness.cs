@@ -92,11 +92,6 @@ namespace BlindPartsTool.Tests
             return (T)Form.Controls.Find(name, true).Single();
         }
 
-        public void Select(string comboBox, string item)
-        {
-            Get<ComboBox>(comboBox).SelectedItem = item;
-        }
-
         /// <summary>Clicks a button and waits until the form is ready for the next job.</summary>
         public void Click(string button)
         {

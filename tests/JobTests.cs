@@ -48,7 +48,7 @@ namespace BlindPartsTool.Tests
         {
             using (var h = new FormHarness(WorkFrame))
             {
-                h.Select("cmbSearchTarget", "コメント");
+                h.Get<ComboBox>("cmbSearchTarget").SelectedItem = "コメント";
                 h.Get<TextBox>("txtSearchWord").Text = "支持";
                 h.Click("btnExecute");
 
