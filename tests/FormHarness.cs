@@ -99,7 +99,14 @@ namespace BlindPartsTool.Tests
             WaitIdle();
         }
 
+        /// <summary>Waits until the form is ready for the next job (btnExecute enabled again).</summary>
         public void WaitIdle()
+        {
+            PumpUntil(() => Get<Button>("btnExecute").Enabled);
+        }
+
+        /// <summary>Runs the form's messages until done holds, for ten seconds at the most.</summary>
+        public void PumpUntil(Func<bool> done)
         {
             Stopwatch watch = Stopwatch.StartNew();
             do
@@ -108,7 +115,7 @@ namespace BlindPartsTool.Tests
                 System.Threading.Thread.Sleep(10);
                 Assert.True(watch.ElapsedMilliseconds < 10000, "the job did not finish");
             }
-            while (!Get<Button>("btnExecute").Enabled);
+            while (!done());
             Application.DoEvents();
         }
 

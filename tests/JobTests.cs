@@ -155,12 +155,7 @@ namespace BlindPartsTool.Tests
                 Point at = h.Grid.PointToScreen(new Point(row.X + 5, row.Y + 5));
                 using (Process xdotool = Process.Start("xdotool", $"mousemove {at.X} {at.Y} click 3 sleep 0.5 mousemove {at.X + 15} {at.Y + 10} click 1"))
                 {
-                    Stopwatch watch = Stopwatch.StartNew();
-                    while (h.Grid.Rows.Count == 3 && watch.ElapsedMilliseconds < 10000)
-                    {
-                        Application.DoEvents();
-                        System.Threading.Thread.Sleep(10);
-                    }
+                    h.PumpUntil(() => h.Grid.Rows.Count == 2);
                 }
 
                 Assert.Equal(new[] { "1,C,部分,実施,パーツ名", "2,B,部分,実施,パーツ名", "#version=1.0.0.0" },

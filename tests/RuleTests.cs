@@ -28,15 +28,17 @@ namespace BlindPartsTool.Tests
             }
         }
 
-        [Fact]
-        public void EmptyKeywordIsRefusedAndSendsNothing()
+        [Theory]
+        [InlineData(" ", "入力エラー")]
+        [InlineData("ナット", "結果")]
+        public void EmptyKeywordOrNoMatchShowsItsMessageAndSendsNothing(string keyword, string title)
         {
             using (var h = new FormHarness(JobTests.WorkFrame))
             {
-                h.Get<TextBox>("txtSearchWord").Text = " ";
+                h.Get<TextBox>("txtSearchWord").Text = keyword;
                 h.Click("btnExecute");
 
-                Assert.Equal(new[] { "入力エラー" }, h.MessageTitles);
+                Assert.Equal(new[] { title }, h.MessageTitles);
                 Assert.Empty(h.Commands);
             }
         }
@@ -53,19 +55,6 @@ namespace BlindPartsTool.Tests
                 Assert.Equal(new[] { "エラー", "エラー" }, h.MessageTitles);
                 Assert.Empty(h.Commands);
                 Assert.True(h.Get<Button>("btnExecute").Enabled);
-            }
-        }
-
-        [Fact]
-        public void NoMatchShowsTheResultMessage()
-        {
-            using (var h = new FormHarness(JobTests.WorkFrame))
-            {
-                h.Get<TextBox>("txtSearchWord").Text = "ナット";
-                h.Click("btnExecute");
-
-                Assert.Equal(new[] { "結果" }, h.MessageTitles);
-                Assert.Empty(h.Commands);
             }
         }
     }
