@@ -58,7 +58,8 @@ namespace BlindPartsTool
                 finally
                 {
                     // UI更新はオーナースレッドで呼ぶ
-                    if (onCompleted != null)
+                    // A form closed while the worker ran is disposed and gets no callback.
+                    if (onCompleted != null && !ownerForm.IsDisposed)
                     {
                         // Invoke blocks the worker until onCompleted has run on the UI thread, so
                         // the callback always runs after the status text has been set.
@@ -157,7 +158,7 @@ namespace BlindPartsTool
                 }
                 finally
                 {
-                    if (onCompleted != null)
+                    if (onCompleted != null && !ownerForm.IsDisposed)
                     {
                         ownerForm.Invoke(new Action(() => onCompleted()));
                     }
@@ -326,7 +327,7 @@ namespace BlindPartsTool
                 }
                 finally
                 {
-                    if (onCompleted != null)
+                    if (onCompleted != null && !ownerForm.IsDisposed)
                     {
                         ownerForm.Invoke(new Action(() => onCompleted()));
                     }

@@ -1,3 +1,4 @@
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -55,6 +56,35 @@ namespace BlindPartsTool.Tests
                 Assert.Equal(new[] { "エラー", "エラー" }, h.MessageTitles);
                 Assert.Empty(h.Commands);
                 Assert.True(h.Get<Button>("btnExecute").Enabled);
+            }
+        }
+
+        [Fact]
+        public void ClosingTheFormWhileASearchRunsLetsItsWorkerEnd()
+        {
+            using (var h = new FormHarness(JobTests.WorkFrame))
+            {
+                var service = new BlindCommandService(h.Form, new ToolStripStatusLabel());
+                var matching = new ManualResetEventSlim();
+                var closed = new ManualResetEventSlim();
+                Thread worker = null;
+                bool completed = false;
+                service.ExecuteBlindParts("Frame", true, (name, key) =>
+                {
+                    worker = Thread.CurrentThread;
+                    matching.Set();
+                    closed.Wait();
+                    return name == key;
+                }, new CancellationTokenSource(), "パーツ名", () => completed = true);
+
+                h.PumpUntil(() => matching.IsSet);
+                // The user closes the form; an unhandled exception on the worker would end the process.
+                h.Reopen();
+                closed.Set();
+
+                Assert.True(worker.Join(10000));
+                Assert.False(completed);
+                Assert.Equal(new[] { ";BLDINV @ENT;@PICKID ID 3 IDEND @GO" }, h.Commands);
             }
         }
     }
