@@ -267,10 +267,8 @@ namespace BlindPartsTool
                         {
                             if (cts.Token.IsCancellationRequested)
                                 break;
-                            // The tree search matches comments with a case-sensitive Contains, not
-                            // with matchFunc, so each matched comment can pull in parts whose
-                            // comments only contain it. The same part can then be added more than
-                            // once.
+                            // Each matched comment picks the parts whose own comment is that
+                            // comment, so a part is added once.
                             var pl = GetPartsByCommentRecursive(topTree, comment, workFrame);
                             if (pl != null && pl.Count > 0)
                                 entParts.AddRange(pl);
@@ -416,13 +414,12 @@ namespace BlindPartsTool
             List<SxEntPart> partsList = new List<SxEntPart>();
             if (node?.inf == null) return partsList;
 
-            // The comment found here is turned back into entities through the part name on the
-            // same node.
-            if (!string.IsNullOrWhiteSpace(node.inf.comment) && node.inf.comment.Contains(comment))
+            // A node whose comment is the matched comment gives its own entity, not those of
+            // other parts with the same name.
+            if (!string.IsNullOrWhiteSpace(node.inf.comment) && node.inf.comment.Equals(comment))
             {
-                var pArray = wf.getPartList(node.inf.name);
-                if (pArray != null)
-                    partsList.AddRange(pArray);
+                if (node.entpart != null)
+                    partsList.Add(node.entpart);
             }
 
             if (node.child_list != null)

@@ -20,6 +20,7 @@ namespace BlindPartsTool.Tests
             "    ボルトM8",
             "    Bracket\t支持部品",
             "      ボルトM6\t締結部品",
+            "  Washer\t支持部品予備",
         };
 
         [Fact]
@@ -51,8 +52,16 @@ namespace BlindPartsTool.Tests
                 h.Get<ComboBox>("cmbSearchTarget").SelectedItem = "コメント";
                 h.Get<TextBox>("txtSearchWord").Text = "支持";
                 h.Click("btnExecute");
+                // In exact match a comment that only contains the keyword is not picked.
+                h.Get<ComboBox>("cmbMatchMode").SelectedItem = "完全一致";
+                h.Get<TextBox>("txtSearchWord").Text = "支持部品";
+                h.Click("btnExecute");
 
-                Assert.Equal(new[] { ";BLDINV @ENT;@PICKID ID 5 IDEND @GO" }, h.Commands);
+                Assert.Equal(new[]
+                {
+                    ";BLDINV @ENT;@PICKID ID 5 IDEND @ENT;@PICKID ID 7 IDEND @GO",
+                    ";BLDINV @ENT;@PICKID ID 5 IDEND @GO",
+                }, h.Commands);
             }
         }
 
