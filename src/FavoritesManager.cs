@@ -179,12 +179,15 @@ namespace BlindPartsTool
 
                     // カンマ区切りの形を分ける
                     string[] parts = line.Split(new[] { ',' });
+                    // Only the keyword can hold a comma, so the fields after it are counted from
+                    // the end of the line.
+                    int extra = Math.Max(0, parts.Length - 5);
                     string order = parts.Length > 0 ? parts[0] : "";
-                    string keyword = parts.Length > 1 ? parts[1] : "";
-                    string mode = parts.Length > 2 ? parts[2] : "";
-                    string type = parts.Length > 3 ? parts[3] : "";
+                    string keyword = parts.Length > 1 ? string.Join(",", parts, 1, 1 + extra) : "";
+                    string mode = parts.Length > 2 ? parts[2 + extra] : "";
+                    string type = parts.Length > 3 ? parts[3 + extra] : "";
                     // Older lines with only four fields get a part name search as their target.
-                    string target = parts.Length > 4 ? parts[4] : "パーツ名";
+                    string target = parts.Length > 4 ? parts[4 + extra] : "パーツ名";
 
                     // 1行分のデータを表に追加
                     int rowIndex = dgvFavorites.Rows.Add(new object[] { order, keyword, mode, type, target });

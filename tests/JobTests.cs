@@ -108,14 +108,17 @@ namespace BlindPartsTool.Tests
             {
                 h.Get<TextBox>("txtSearchWord").Text = "ボルト";
                 h.Click("btnAddFavorite");
+                h.Get<TextBox>("txtSearchWord").Text = "M{6,8}";
+                h.Click("btnAddFavorite");
                 h.Get<TextBox>("txtSearchWord").Text = "  ";
                 h.Click("btnAddFavorite");
 
-                Assert.Equal(new[] { "1,ボルト,部分,実施,パーツ名", "#version=1.0.0.0" }, File.ReadAllLines(h.FavoritesPath));
+                Assert.Equal(new[] { "1,ボルト,部分,実施,パーツ名", "2,M{6,8},部分,実施,パーツ名", "#version=1.0.0.0" },
+                    File.ReadAllLines(h.FavoritesPath));
 
                 h.Reopen();
-                Assert.Equal(new object[] { "1", "ボルト", "部分", "実施", "パーツ名" },
-                    h.Grid.Rows.Cast<DataGridViewRow>().Single().Cells.Cast<DataGridViewCell>().Select(c => c.Value));
+                Assert.Equal(new[] { "1|ボルト|部分|実施|パーツ名", "2|M{6,8}|部分|実施|パーツ名" },
+                    h.Grid.Rows.Cast<DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<DataGridViewCell>().Select(c => c.Value))));
             }
         }
 
