@@ -63,7 +63,7 @@ namespace BlindPartsTool
                     {
                         // Invoke blocks the worker until onCompleted has run on the UI thread, so
                         // the callback always runs after the status text has been set.
-                        ownerForm.Invoke(new Action(() => onCompleted()));
+                        ownerForm.Invoke(onCompleted);
                     }
                 }
             });
@@ -160,7 +160,7 @@ namespace BlindPartsTool
                 {
                     if (onCompleted != null && !ownerForm.IsDisposed)
                     {
-                        ownerForm.Invoke(new Action(() => onCompleted()));
+                        ownerForm.Invoke(onCompleted);
                     }
                 }
             });
@@ -327,7 +327,7 @@ namespace BlindPartsTool
                 {
                     if (onCompleted != null && !ownerForm.IsDisposed)
                     {
-                        ownerForm.Invoke(new Action(() => onCompleted()));
+                        ownerForm.Invoke(onCompleted);
                     }
                 }
             });
