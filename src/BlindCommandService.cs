@@ -269,7 +269,7 @@ namespace BlindPartsTool
                                 break;
                             // Each matched comment picks the parts whose own comment is that
                             // comment, so a part is added once.
-                            var pl = GetPartsByCommentRecursive(topTree, comment, workFrame);
+                            var pl = GetPartsByCommentRecursive(topTree, comment);
                             if (pl != null && pl.Count > 0)
                                 entParts.AddRange(pl);
                         }
@@ -409,7 +409,7 @@ namespace BlindPartsTool
         }
 
         // コメントに合致する SxInfPartTree を再帰的に探し、それに対応する SxEntPart を返す
-        private List<SxEntPart> GetPartsByCommentRecursive(SxInfPartTree node, string comment, SxWF wf)
+        private List<SxEntPart> GetPartsByCommentRecursive(SxInfPartTree node, string comment)
         {
             List<SxEntPart> partsList = new List<SxEntPart>();
             if (node?.inf == null) return partsList;
@@ -426,7 +426,7 @@ namespace BlindPartsTool
             {
                 foreach (var child in node.child_list)
                 {
-                    partsList.AddRange(GetPartsByCommentRecursive(child, comment, wf));
+                    partsList.AddRange(GetPartsByCommentRecursive(child, comment));
                 }
             }
             return partsList;
